@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class GestPunti : MonoBehaviour {
+
+	private int altezza = Screen.height;
+	private int lunghezza = Screen.width;
+	
+	public int puntiPrecedenti; 
+	public int numCoins; 
+	public GUIText CoinsTXT; 
+
+
+	public void SetPunti(int nuoviPunti)
+	{
+		// Overwrites the saved "punti" value; GetPunti returns 0 until something is saved.
+		PlayerPrefs.SetInt("punti",nuoviPunti);
+	} 
+ 
+	public int GetPunti()
+	{
+		 puntiPrecedenti = PlayerPrefs.GetInt("punti");
+
+		 return puntiPrecedenti;
+
+
+	}
+	
+	// Use this for initialization
+	void Start () {
+		// On an 800x480 screen this gives an offset of (270, 210).
+		CoinsTXT.pixelOffset = new Vector2(lunghezza / 2 - 130, altezza / 2 - 30);
+	}
+	
+	public void setCoins (int addCoins)
+	{
+		// Replaces the saved "coins" count rather than adding to it.
+		PlayerPrefs.SetInt("coins",addCoins);
+		
+		
+	}
+	
+	public int getCoins()
+	{
+		int numeroCoins;
+		numeroCoins = PlayerPrefs.GetInt("coins");
+		
+		return numeroCoins;
+}                   
+                           
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class MyFirstTouch : MonoBehaviour {
+	
+	public MyFirstTouch ()
+	{
+	}
+	
+	void Start ()
+	{
+	}
+
+	void Update ()
+	{
+	}
+	
+}

@@ -178,21 +178,19 @@ public class SwatControl : MonoBehaviour
 			
 		}
 		
-		// The flag set by the "Scivola" button triggers the jump parameter here, and the "Salta"
-		// flag triggers the slide below; the button names and effects are crossed.
-		if (Input.GetKey(KeyCode.UpArrow) || scivola ) 
+		if (Input.GetKey(KeyCode.UpArrow) || salta ) 
 		{
 			anim.SetBool ("SaltoNormale", true);
 			if(!jump.isPlaying && startRun){
 			jump.Play(8000);
 				}
-			scivola = false;
+			salta = false;
 			
 		} else {
 			anim.SetBool("SaltoNormale", false);
 		}
 		
-		if (Input.GetKey(KeyCode.DownArrow) || salta ) 
+		if (Input.GetKey(KeyCode.DownArrow) || scivola ) 
 		{
 			anim.SetBool ("Scivola", true);
 			
@@ -200,7 +198,7 @@ public class SwatControl : MonoBehaviour
 				slide.Play(3000);
 			}
 			
-			salta = false;
+			scivola = false;
 			
 		} else {
 			anim.SetBool("Scivola", false);

@@ -59,7 +59,7 @@ public class GestioneLivl : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		eTrial = false;
+		eTrial = !UnityPluginForWindowsPhone.LicenseStatusProvider.GetStatusLicenseWP;
 
 		Vector3 posPiano1 = new Vector3(6.642334f,0, posNuovaZ);
 		// All sections take piani[1]'s rotation, so every prefab must be built for that

@@ -98,7 +98,7 @@ public class controlloEsterno : MonoBehaviour {
 			layer2CurrentState = anim.GetCurrentAnimatorStateInfo(1);
 		}
 		
-		
+		GestioneCamera(camera1Pers);
 		//gestione missile
 		if(Input.GetAxis("ShootPress") > 0.1f)
 		{

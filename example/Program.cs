@@ -1,12 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
 /// <summary>
 /// The start: loads the menu, then reads one command a line (press NAME, key NAME [N], tilt X,
-/// touch, meet NAME, frames N) and prints the level, the shown texts and what was asked of
-/// Application after each.
+/// touch, meet NAME, frames N) and prints after each the level, what is shown (texts, buttons,
+/// suits, the runner's place and moves) and what was asked of Application.
 /// </summary>
 public static class Program
 {
@@ -61,8 +62,20 @@ public static class Program
 
 	static void Print()
 	{
-		var shown = Engine.Objects.Select(o => o.GetComponent<GUIText>()).Where(t => t && t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text)
-			.Concat(Engine.Objects.Select(o => o.GetComponent<TextMesh>()).Where(t => t && !string.IsNullOrEmpty(t.text)).Select(t => t.text));
+		var shown = new List<string>();
+		foreach (var o in Engine.Objects)
+		{
+			var text = o.GetComponent<GUIText>();
+			if (text && text.enabled && !string.IsNullOrEmpty(text.text)) shown.Add(text.text);
+			var mesh = o.GetComponent<TextMesh>();
+			if (mesh && !string.IsNullOrEmpty(mesh.text)) shown.Add(mesh.text);
+			var button = o.GetComponent<EasyButton>();
+			if (button && button.enable && button.isActivated) shown.Add("[" + o.name + (button.NormalTexture ? " " + button.NormalTexture.name : "") + "]");
+			var skin = o.GetComponent<Renderer>();
+			if (skin && skin.material.mainTexture) shown.Add(o.name + " wears " + skin.material.mainTexture.name);
+			var anim = o.GetComponent<Animator>();
+			if (anim) shown.Add(o.name + " at " + o.transform.position + string.Concat(new[] { "SaltoNormale", "Scivola", "eMorto" }.Where(anim.GetBool).Select(b => " " + b)));
+		}
 		Console.WriteLine("level " + Application.loadedLevel + ": " + string.Join(" | ", shown)
 			+ (Application.quitAsked ? " [quit asked]" : "") + (Application.urlAsked != null ? " [open " + Application.urlAsked + "]" : ""));
 		Application.urlAsked = null;

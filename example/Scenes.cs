@@ -36,6 +36,7 @@ public static class Scenes
 	public static void Run()
 	{
 		var swat = new GameObject("swat");
+		swat.transform.position = new Vector3(6.664427f, 1.045055f, 0);
 		var control = swat.AddComponent<SwatControl>();
 		swat.AddComponent<Animator>();
 		control.myCollider = swat.AddComponent<CapsuleCollider>();
@@ -96,7 +97,8 @@ public static class Scenes
 		}
 	}
 
-	/// <summary>A finger on an EasyButton: pressed for a frame, then released for a frame.</summary>
+	/// <summary>A finger on an EasyButton: pressed for a frame, then released; what the release
+	/// asks for happens in the next frame.</summary>
 	public static void Press(string name)
 	{
 		var found = GameObject.Find(name);
@@ -105,7 +107,6 @@ public static class Scenes
 		button.Press();
 		Frames(1);
 		button.Release();
-		Frames(1);
 	}
 
 	/// <summary>A key held for that many frames.</summary>

@@ -13,6 +13,7 @@ public class MenuTests : Game
 		Assert.Equal("coins: 12", Find<GUIText>("coins").text);
 		Assert.Equal("record: 3400", Find<GUIText>("record").text);
 		Scenes.Press("btnPlay");
+		Scenes.Frames(1);
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
@@ -41,6 +42,7 @@ public class MenuTests : Game
 		var suit = Find<SetterColoreTuta>("swatModel");
 		Assert.Same(suit.btnBluText[1], suit.btnTutaBlu.NormalTexture);
 		Scenes.Press("btnTutaBianca");
+		Scenes.Frames(1);
 		Assert.Equal(2, PlayerPrefs.GetInt("coloreTuta"));
 		Assert.Same(suit.btnBiancoText[1], suit.btnTutaBianca.NormalTexture);
 		Assert.Same(suit.btnBluText[0], suit.btnTutaBlu.NormalTexture);
@@ -61,6 +63,7 @@ public class MenuTests : Game
 		Scenes.Frames(1);
 		var suit = Find<SetterColoreTuta>("swatModel");
 		Scenes.Press(button);
+		Scenes.Frames(1);
 		Assert.Equal(0, PlayerPrefs.GetInt("coloreTuta"));
 		Assert.True(suit.btnMessage.enable);
 		Assert.Same(suit.messageText[message], suit.btnMessage.NormalTexture);

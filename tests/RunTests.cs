@@ -21,16 +21,11 @@ public class RunTests : Game
 	public void JumpButtonJumpsAndSlideButtonSlides()
 	{
 		var anim = Run().GetComponent<Animator>();
-		var jump = Find<EasyButton>("Salta");
-		jump.Press();
-		Scenes.Frames(1);
+		Scenes.Press("Salta");
 		Assert.True(anim.GetBool("SaltoNormale"));
 		Assert.False(anim.GetBool("Scivola"));
 		Assert.True(Find<AudioSource>("jump").isPlaying);
-		jump.Release();
-		var slide = Find<EasyButton>("Scivola");
-		slide.Press();
-		Scenes.Frames(1);
+		Scenes.Press("Scivola");
 		Assert.True(anim.GetBool("Scivola"));
 		Assert.False(anim.GetBool("SaltoNormale"));
 		Assert.True(Find<AudioSource>("slide").isPlaying);
@@ -113,8 +108,8 @@ public class RunTests : Game
 		Assert.True(swat.GetComponent<CapsuleCollider>().isTrigger);
 		Assert.False(body.useGravity);
 		Assert.Same(Find<SwatControl>("swat").textInvisibile, skin.material);
-		Assert.Equal(63, camera.fieldOfView);
-		Assert.Equal("coins: 194", Find<GUIText>("CoinsTXT").text);
+		Assert.Equal(62, camera.fieldOfView);
+		Assert.Equal("coins: 196", Find<GUIText>("CoinsTXT").text);
 		Scenes.Frames(60);
 		z = swat.transform.position.z;
 		Scenes.Frames(1);
@@ -186,6 +181,7 @@ public class RunTests : Game
 		Scenes.Meet("ostAlto");
 		Scenes.Frames(1);
 		Scenes.Press("btnRestart");
+		Scenes.Frames(1);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(100000, PlayerPrefs.GetInt("punti"));
 	}

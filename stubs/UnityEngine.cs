@@ -304,7 +304,7 @@ namespace UnityEngine
 		static void Run(List<MonoBehaviour> all, string message)
 		{
 			foreach (var b in all)
-				if (b.started && b.enabled && b.gameObject.live && b.gameObject.activeInHierarchy) Call(b, message);
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, message);
 		}
 
 		internal static void Call(Behaviour b, string message, object arg = null)

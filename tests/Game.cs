@@ -19,11 +19,17 @@ public abstract class Game
 		target.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject(name)));
 	}
 
+	/// <summary>Loads a level and lets its scripts start.</summary>
+	protected static void Load(int level)
+	{
+		Application.LoadLevel(level);
+		Scenes.Frames(1);
+	}
+
 	/// <summary>Loads the run and starts it with Space.</summary>
 	protected static GameObject Run()
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		Scenes.Key(KeyCode.Space, 1);
 		Scenes.Frames(1);
 		return GameObject.Find("swat");

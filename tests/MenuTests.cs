@@ -8,8 +8,7 @@ public class MenuTests : Game
 	{
 		PlayerPrefs.SetInt("coins", 12);
 		PlayerPrefs.SetInt("punti", 3400);
-		Application.LoadLevel(0);
-		Scenes.Frames(1);
+		Load(0);
 		Assert.Equal("coins: 12", Find<GUIText>("coins").text);
 		Assert.Equal("record: 3400", Find<GUIText>("record").text);
 		Scenes.Press("btnPlay");
@@ -37,8 +36,7 @@ public class MenuTests : Game
 	public void SuitChosenWithItsRecordIsShownInTheMenuAndTheRun()
 	{
 		PlayerPrefs.SetInt("punti", 150000);
-		Application.LoadLevel(0);
-		Scenes.Frames(1);
+		Load(0);
 		var suit = Find<SetterColoreTuta>("swatModel");
 		Assert.Same(suit.btnBluText[1], suit.btnTutaBlu.NormalTexture);
 		Scenes.Press("btnTutaBianca");
@@ -47,8 +45,7 @@ public class MenuTests : Game
 		Assert.Same(suit.btnBiancoText[1], suit.btnTutaBianca.NormalTexture);
 		Assert.Same(suit.btnBluText[0], suit.btnTutaBlu.NormalTexture);
 		Assert.Same(suit.tutaSwat[2], suit.renderer.material.mainTexture);
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		var run = Find<ColoreTuta>("swat");
 		Assert.Same(run.tutaSwat[2], run.renderer.material.mainTexture);
 	}
@@ -59,8 +56,7 @@ public class MenuTests : Game
 	public void SuitBelowItsRecordShowsTheMessageUntilPressed(string button, int record, int message)
 	{
 		PlayerPrefs.SetInt("punti", record);
-		Application.LoadLevel(0);
-		Scenes.Frames(1);
+		Load(0);
 		var suit = Find<SetterColoreTuta>("swatModel");
 		Scenes.Press(button);
 		Scenes.Frames(1);

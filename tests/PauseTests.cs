@@ -7,8 +7,7 @@ public class PauseTests : Game
 {
 	GestioneLivl Level()
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		return Find<GestioneLivl>("swat");
 	}
 

@@ -34,8 +34,7 @@ public class RunTests : Game
 	[Fact]
 	public void SidewaysMovesOnlyInTheRunAndStaysOnTheTrack()
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		var swat = GameObject.Find("swat").transform;
 		swat.position = new Vector3(6, 1, 0);
 		Input.acceleration = new Vector3(-0.5f, 0, 0);
@@ -54,8 +53,7 @@ public class RunTests : Game
 	[InlineData("Base Layer.Blend Tree", 1, 2)]
 	public void CapsuleTakesTheShapeOfTheState(string state, float centerY, float height)
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		var swat = GameObject.Find("swat");
 		swat.GetComponent<Animator>().Play(state);
 		Scenes.Frames(1);
@@ -220,8 +218,7 @@ public class RunTests : Game
 	[Fact]
 	public void EachCollCreaAddsASection33UnitsOnThatGoesOnceSwatPasses()
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		Assert.Equal(18.88198f, GameObject.Find("pianoBase(Clone)").transform.position.z);
 		Assert.Equal(51.88198f, GameObject.Find("piano1(Clone)").transform.position.z);
 		Scenes.Meet("CollCrea");
@@ -236,8 +233,7 @@ public class RunTests : Game
 	[Fact]
 	public void SectionIndexFollowsTheRangesForTheCount()
 	{
-		Application.LoadLevel(1);
-		Scenes.Frames(1);
+		Load(1);
 		for (int k = 0; k < 30; k++)
 		{
 			Scenes.Meet("CollCrea");

@@ -5,6 +5,8 @@ using Xunit;
 
 public class SoldierTests : Game
 {
+	public static readonly TheoryData<Type> Controllers = new TheoryData<Type> { typeof(controlloEsterno), typeof(ContrSold) };
+
 	/// <summary>A soldier as its scene holds it: the weapon M4MB, two cameras, a rocket prefab.</summary>
 	static dynamic Soldier(Type type)
 	{
@@ -17,8 +19,7 @@ public class SoldierTests : Game
 	}
 
 	[Theory]
-	[InlineData(typeof(controlloEsterno))]
-	[InlineData(typeof(ContrSold))]
+	[MemberData(nameof(Controllers))]
 	public void SoldierWalksShootsAndGoesFirstPersonWhenIdle(Type type)
 	{
 		var soldier = Soldier(type);
@@ -50,8 +51,7 @@ public class SoldierTests : Game
 	}
 
 	[Theory]
-	[InlineData(typeof(controlloEsterno))]
-	[InlineData(typeof(ContrSold))]
+	[MemberData(nameof(Controllers))]
 	public void JumpNeedsTerrainEachTimeAndLowGroundIsMatched(Type type)
 	{
 		var soldier = Soldier(type);
@@ -75,8 +75,7 @@ public class SoldierTests : Game
 	}
 
 	[Theory]
-	[InlineData(typeof(controlloEsterno))]
-	[InlineData(typeof(ContrSold))]
+	[MemberData(nameof(Controllers))]
 	public void HeadPitchStaysWithinItsLimits(Type type)
 	{
 		var soldier = Soldier(type);

@@ -45,6 +45,9 @@ public class RunTests : Game
 		Input.acceleration = new Vector3(0.5f, 0, 0);
 		Scenes.Frames(600);
 		Assert.InRange(swat.position.x, 11.5f, 11.56f);
+		Input.acceleration = Vector3.zero;
+		Scenes.Key(KeyCode.LeftArrow, 60);
+		Assert.True(swat.position.x < 10);
 	}
 
 	[Theory]

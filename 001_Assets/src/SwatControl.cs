@@ -234,7 +234,7 @@ public class SwatControl : MonoBehaviour
 					}
 			} 
 			
-			if (Input.GetKey(KeyCode.RightArrow) || direzAccell > 0.1f) {
+			else if (Input.GetKey(KeyCode.RightArrow) || direzAccell > 0.1f) {
 				//muove verso destra con tastiera
 				
 				// controllo che non vada fuori dalla stanza

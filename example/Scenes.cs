@@ -118,14 +118,14 @@ public static class Scenes
 	}
 
 	/// <summary>The runner meets an object of that name: a trigger for coin, CollCrea and
-	/// CollCaduto, a collision otherwise.</summary>
+	/// CollCaduto, or while the runner's capsule is one, as in Unity; a collision otherwise.</summary>
 	public static void Meet(string name)
 	{
 		var other = new GameObject(name).AddComponent<Collider>();
 		other.isTrigger = name == "coin" || name == "CollCrea" || name == "CollCaduto";
 		var swat = GameObject.Find("swat");
 		if (!swat) return;
-		if (other.isTrigger) swat.SendMessage("OnTriggerEnter", other);
+		if (other.isTrigger || swat.GetComponent<CapsuleCollider>().isTrigger) swat.SendMessage("OnTriggerEnter", other);
 		else swat.SendMessage("OnCollisionEnter", new Collision(other.gameObject));
 	}
 }

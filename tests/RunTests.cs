@@ -111,6 +111,9 @@ public class RunTests : Game
 		Assert.Same(Find<SwatControl>("swat").textInvisibile, skin.material);
 		Assert.Equal(62, camera.fieldOfView);
 		Assert.Equal("coins: 196", Find<GUIText>("CoinsTXT").text);
+		Scenes.Meet("ostAlto");
+		Scenes.Frames(1);
+		Assert.False(swat.GetComponent<Animator>().GetBool("eMorto"));
 		Scenes.Frames(60);
 		z = swat.transform.position.z;
 		Scenes.Frames(1);

@@ -276,12 +276,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += seconds;
 			var all = Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-			foreach (var b in all.Where(b => !b.awoken && b.gameObject.activeInHierarchy))
-			{
-				b.awoken = true;
-				Call(b, "Awake");
-				if (b.enabled) Call(b, "OnEnable");
-			}
+			Wake(all);
 			foreach (var b in all.Where(b => b.awoken && !b.started && b.enabled && b.gameObject.activeInHierarchy))
 			{
 				b.started = true;
@@ -299,6 +294,17 @@ namespace UnityEngine
 			GUI.click = null;
 			inFrame = false;
 			if (pendingLevel != null) Load(pendingLevel.Item1, pendingLevel.Item2);
+		}
+
+		/// <summary>Awake and OnEnable for the active scripts that have not had them.</summary>
+		static void Wake(List<MonoBehaviour> all)
+		{
+			foreach (var b in all.Where(b => !b.awoken && b.gameObject.activeInHierarchy))
+			{
+				b.awoken = true;
+				Call(b, "Awake");
+				if (b.enabled) Call(b, "OnEnable");
+			}
 		}
 
 		static void Run(List<MonoBehaviour> all, string message)
@@ -375,6 +381,7 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = name ?? (scene == null ? null : scene.Item1);
 			if (scene != null) scene.Item2();
+			Wake(Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList());
 		}
 
 		internal static int IndexOf(string name)

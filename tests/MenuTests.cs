@@ -14,6 +14,9 @@ public class MenuTests : Game
 		Scenes.Press("btnPlay");
 		Scenes.Frames(1);
 		Assert.Equal(1, Application.loadedLevel);
+		EasyTouch.Touch();
+		Scenes.Frames(1);
+		Assert.True(GameObject.Find("swat").transform.position.z > 0);
 	}
 
 	[Fact]

@@ -48,6 +48,11 @@ public class SoldierTests : Game
 		Assert.Equal(z + 5, body.position.z, 2);
 		Assert.False(soldier.MainCamera.enabled);
 		Assert.True(soldier.PrimaPersCamera.enabled);
+		anim.Play("Base Layer.Corri");
+		Scenes.Frames(2);
+		Assert.True(anim.enabled);
+		Assert.True(soldier.MainCamera.enabled);
+		Assert.True(GameObject.Find("M4MB"));
 	}
 
 	[Theory]
@@ -72,6 +77,13 @@ public class SoldierTests : Game
 		place.position = new Vector3(0, 0.8f, 0);
 		Scenes.Frames(1);
 		Assert.Equal(0, place.position.y);
+		// a frame with no physics step: the press waits for the next one
+		Time.timeScale = 0;
+		Input.PressButton("ButtonA");
+		Scenes.Frames(1);
+		Time.timeScale = 1;
+		Scenes.Frames(1);
+		Assert.True(soldier.GetComponent<Animator>().GetBool("Jump"));
 	}
 
 	[Theory]

@@ -27,6 +27,7 @@ public class ContrSold : MonoBehaviour {
 	protected bool camera1Pers;
 	public GameObject ArmaPrimaPersona;
 	private bool collTerreno;
+	private bool premutoSalto;
 	public float countdown = 0.1f;
 	private float countdownCamera = 1f;
 	public float animSpeed = 1f ;
@@ -50,6 +51,8 @@ public class ContrSold : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
+		if (Input.GetButtonDown("ButtonA"))
+			premutoSalto = true;
 		// Jumps only after touching an object named "Terrain"; clearing the flag blocks a second
 		// jump in the air.
 		if (Input.GetButtonDown("ButtonA") && collTerreno)
@@ -77,6 +80,11 @@ public class ContrSold : MonoBehaviour {
 			camera1Pers = true;
 			anim.enabled = false;
 			GestMov1Pers();
+		}
+		else
+		{
+			camera1Pers = false;
+			anim.enabled = true;
 		}
 		
 		GestioneMovimento();
@@ -180,8 +188,10 @@ public class ContrSold : MonoBehaviour {
 
 		anim.speed = animSpeed;
 
-		if (Input.GetButtonDown("ButtonA")) 
+		// The press is taken in Update and held for the next physics step.
+		if (premutoSalto) 
 		{
+			premutoSalto = false;
 			anim.SetBool("Jump", true);
 		}else{
 			anim.SetBool("Jump", false);

@@ -39,6 +39,7 @@ public class controlloEsterno : MonoBehaviour {
 	public GameObject ArmaPrimaPersona;
 	
 	private bool collTerreno;
+	private bool premutoSalto;
 	
 	protected float saliTesta=0; 
 	private float testaStart;
@@ -70,6 +71,8 @@ public class controlloEsterno : MonoBehaviour {
 	
 	
 	void Update () {
+		if(Input.GetButtonDown("ButtonA"))
+			premutoSalto = true;
 		// il rigid body riceve una forza per saltare
 		if(Input.GetButtonDown("ButtonA") && collTerreno)
 		{
@@ -82,11 +85,14 @@ public class controlloEsterno : MonoBehaviour {
 	{
 		
 		// Uses the state read in the previous step; on reaching idle the animator is turned off
-		// and the soldier is moved by hand in first person.
+		// and the soldier is moved by hand in first person; on leaving it both come back.
 		if(currentBaseState.nameHash == idleState){
 			camera1Pers = true;
 			anim.enabled  = false;
 			GestMov1Pers();
+		} else {
+			camera1Pers = false;
+			anim.enabled  = true;
 		}
 		
 		GestioneMovimento();
@@ -176,9 +182,11 @@ public class controlloEsterno : MonoBehaviour {
 		
 		anim.speed = animSpeed;  //controllo sulla velocità
 		
-		if(Input.GetButtonDown("ButtonA"))
+		// The press is taken in Update and held for the next physics step.
+		if(premutoSalto)
 		{
 			
+			premutoSalto = false;
 			anim.SetBool("Jump", true);
 			
 		} else {

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +53,8 @@ public class MenuTests : Game
 		Load(1);
 		var run = Find<ColoreTuta>("swat");
 		Assert.Same(run.tutaSwat[2], run.renderer.material.mainTexture);
+		var ups = (Delegate)typeof(EasyButton).GetField("On_ButtonUp", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		Assert.DoesNotContain(ups.GetInvocationList(), h => h.Target is SetterColoreTuta);
 	}
 
 	[Theory]

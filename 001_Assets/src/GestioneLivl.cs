@@ -305,6 +305,10 @@ public class GestioneLivl : MonoBehaviour {
 		// Presses only set flags; Update acts on each one and then clears it.
 		EasyButton.On_ButtonDown+= ButtonDown;
 	}
+	void OnDisable()
+	{
+		EasyButton.On_ButtonDown-= ButtonDown;
+	}
     private void ButtonDown(string buttonName)
     {
 

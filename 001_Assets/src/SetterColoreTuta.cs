@@ -74,6 +74,11 @@ public class SetterColoreTuta : MonoBehaviour {
 		EasyButton.On_ButtonDown += ButtonDown;
 	}
 	
+	void OnDisable() {
+		EasyButton.On_ButtonUp -= ButtonUp;
+		EasyButton.On_ButtonDown -= ButtonDown;
+	}
+	
 	void ButtonUp(string buttonName) {
 		if(buttonName == "btnTutaBianca"){
 			tutaPremuta = 3;

@@ -111,6 +111,11 @@ int lunghezza =Screen.width;
 		EasyButton.On_ButtonDown += ButtonDown;
 	}
 	
+	void OnDisable() {
+		EasyButton.On_ButtonUp -= ButtonUp;
+		EasyButton.On_ButtonDown -= ButtonDown;
+	}
+	
 	void ButtonUp(string buttonName) {
 		if(buttonName== "btnPlay"){
 			btnPlayPress = true;

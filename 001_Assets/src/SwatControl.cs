@@ -656,6 +656,13 @@ public class SwatControl : MonoBehaviour
 		EasyButton.On_ButtonDown +=ButtonDown;
 	}
 	
+	void OnDisable(){
+		EasyTouch.On_TouchUp -= On_TouchUp;
+		EasyButton.On_ButtonPress -= On_ButtonPress;
+		EasyButton.On_ButtonUp -=ButtonUp;
+		EasyButton.On_ButtonDown -=ButtonDown;
+	}
+	
 	/// <summary>
 	/// Any touch release starts the run unless the runner is dead.
 	/// </summary>

@@ -20,8 +20,8 @@ public EasyButton btnSuono;
 
 int musicaAbilitata;
 
-int altezza = Screen.height;
-int lunghezza =Screen.width;
+int altezza;
+int lunghezza;
 
 		/// <summary>
 		/// Applies the stored music setting before Start runs.
@@ -34,7 +34,8 @@ int lunghezza =Screen.width;
 		
 	
 	void Start () {
-	
+		altezza = Screen.height;
+		lunghezza = Screen.width;
 		
 		numCoins = GetCoins();
 		numRecord = GetRecord();

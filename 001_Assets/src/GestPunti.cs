@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class GestPunti : MonoBehaviour {
 
-	private int altezza = Screen.height;
-	private int lunghezza = Screen.width;
+	private int altezza;
+	private int lunghezza;
 	
 	public int puntiPrecedenti; 
 	public int numCoins; 
@@ -27,6 +27,8 @@ public class GestPunti : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		altezza = Screen.height;
+		lunghezza = Screen.width;
 		// On an 800x480 screen this gives an offset of (270, 210).
 		CoinsTXT.pixelOffset = new Vector2(lunghezza / 2 - 130, altezza / 2 - 30);
 	}

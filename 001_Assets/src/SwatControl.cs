@@ -58,11 +58,11 @@ public class SwatControl : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Screen size is read once when the component is built, so the GUI offsets do not follow later
+	/// Screen size is read once in Start, so the GUI offsets do not follow later
 	/// resolution changes.
 	/// </summary>
-	private int altezza = Screen.height;
-	private int lunghezza = Screen.width;
+	private int altezza;
+	private int lunghezza;
 	
 	public CapsuleCollider myCollider;
 
@@ -128,6 +128,8 @@ public class SwatControl : MonoBehaviour
 	
 	void Start()
 	{
+		altezza = Screen.height;
+		lunghezza = Screen.width;
 		textNormale = renderSwat.material;
 		
 		// Coins are loaded into the in-memory count; it is written back only when the level is

@@ -43,10 +43,7 @@ public class GestPunti : MonoBehaviour {
 	
 	public int getCoins()
 	{
-		int numeroCoins;
-		numeroCoins = PlayerPrefs.GetInt("coins");
-		
-		return numeroCoins;
+		return PlayerPrefs.GetInt("coins");
 }                   
                            
 }

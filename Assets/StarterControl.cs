@@ -40,15 +40,15 @@ int lunghezza;
 		numCoins = GetCoins();
 		numRecord = GetRecord();
 		// On an 800x480 screen coins gets (300, 210) and record gets (-370, 210).
-		coins.pixelOffset = new Vector2( (int)(lunghezza/2-100), (int)(altezza/2-30));
-		record.pixelOffset =  new Vector2((int)(-(lunghezza/2)+30),(int)(altezza/2-30));
+		coins.pixelOffset = new Vector2(lunghezza/2-100, altezza/2-30);
+		record.pixelOffset =  new Vector2(-(lunghezza/2)+30, altezza/2-30);
 		coins.text = "coins: "+numCoins.ToString();
 		record.text = "record: "+numRecord.ToString();
 
 		
 
 		
-		loading.pixelOffset = new Vector2( (int)(lunghezza/2 ), (int)(altezza/2));
+		loading.pixelOffset = new Vector2(lunghezza/2, altezza/2);
 	}
 	
 	// Update is called once per frame

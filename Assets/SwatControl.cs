@@ -217,10 +217,9 @@ public class SwatControl : MonoBehaviour
 				//muove verso sinistra con tastiera
 				
 				// controllo che non vada fuori dalla stanza
-				Vector3 a = transform.position;
 					// Left moves stop at x 1.2 and right moves at x 11.5, keeping the runner
 					// inside the track.
-					if(a.x > 1.2){
+					if(transform.position.x > 1.2){
 				//funzionamento per accelerometro
 				direzAccell += 0.1f;
 					direzAccell*=2;
@@ -240,8 +239,7 @@ public class SwatControl : MonoBehaviour
 				//muove verso destra con tastiera
 				
 				// controllo che non vada fuori dalla stanza
-				Vector3 d = transform.position;
-					if(d.x < 11.5f){
+					if(transform.position.x < 11.5f){
 				//funzionamento per accelerometro
 				direzAccell -=0.1f;
 						direzAccell*= 2;

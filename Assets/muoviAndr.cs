@@ -12,8 +12,7 @@ public class muoviAndr : MonoBehaviour
     public float speed;
     public virtual void Update() 
     {
-        Vector3 vector = default(Vector3);
-        vector = Vector3.zero;
+        Vector3 vector = Vector3.zero;
         vector.x = -Input.acceleration.x;
         vector.z = Input.acceleration.y;
         // Clamp to unit length so a strong or diagonal tilt never exceeds speed units per second.

@@ -33,10 +33,10 @@ public class GestPunti : MonoBehaviour {
 		CoinsTXT.pixelOffset = new Vector2(lunghezza / 2 - 130, altezza / 2 - 30);
 	}
 	
-	public void setCoins (int addCoins)
+	public void setCoins (int nuoviCoins)
 	{
 		// Replaces the saved "coins" count rather than adding to it.
-		PlayerPrefs.SetInt("coins",addCoins);
+		PlayerPrefs.SetInt("coins",nuoviCoins);
 		
 		
 	}

@@ -86,7 +86,7 @@ public class GestioneLivl : MonoBehaviour {
     private int musicaAbilitata;
 	
 	bool riprendi;
-	bool puoiRIprendere;
+	bool puoiRiprendere;
 	
 	
 	// Update is called once per frame
@@ -203,7 +203,7 @@ public class GestioneLivl : MonoBehaviour {
 			{
 				// Must be set before inPausa, or that call restarts the countdown instead of
 				// resuming.
-				puoiRIprendere = true;
+				puoiRiprendere = true;
 
 				riprendi = false;
 				TXTtempoRiprendi.GetComponent<GUIText>().enabled = false;
@@ -336,7 +336,7 @@ public class GestioneLivl : MonoBehaviour {
 
     /// <summary>
     /// If running, pauses. If paused, the first call starts the countdown and hides the buttons;
-    /// only the call made once puoiRIprendere is set restores timeScale and resets the timer.
+    /// only the call made once puoiRiprendere is set restores timeScale and resets the timer.
     /// </summary>
     private void inPausa()
     {
@@ -365,7 +365,7 @@ public class GestioneLivl : MonoBehaviour {
 
 
 
-            if (puoiRIprendere == true)
+            if (puoiRiprendere == true)
             {
 
 
@@ -379,7 +379,7 @@ public class GestioneLivl : MonoBehaviour {
                 sfondoPausa.enabled = false;
 
                 riprendi = false;
-                puoiRIprendere = false;
+                puoiRiprendere = false;
                 timePausa = 3;
                 btnPausa.isActivated = true;
                 

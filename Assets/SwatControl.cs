@@ -93,7 +93,7 @@ public class SwatControl : MonoBehaviour
 	
 	GestPunti gp = new GestPunti();
 	
-	private bool resuscitaOraperBtn;
+	private bool premutoBtnRestart;
 	
 	//bool per gestione power up visibilità o velocità
 	private bool turbo;
@@ -325,7 +325,7 @@ public class SwatControl : MonoBehaviour
 		
 		// After the 8 second death timer, or on the restart button, coins and a new record are
 		// saved and the menu scene is loaded.
-		if ((dieT <= 0 && eMorto) || resuscitaOraperBtn) {
+		if ((dieT <= 0 && eMorto) || premutoBtnRestart) {
 			
 			btnResuscitaOnOff.isActivated =false;
 			btnResuscitaOnOff.enable = false;
@@ -698,7 +698,7 @@ public class SwatControl : MonoBehaviour
 			salta = false;
 		}
 		if(buttonName =="btnRestart"){
-			resuscitaOraperBtn = true;
+			premutoBtnRestart = true;
 		}
 	}
 	

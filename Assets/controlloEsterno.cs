@@ -113,10 +113,10 @@ public class controlloEsterno : MonoBehaviour {
 			// While fire is held, one missile leaves every 0.1 seconds.
 			if(countdown <= 0) //scatta appena arriva a zero
 			{
-				Vector3 missRotCopia = BarrelPosMiss.position ;
+				Vector3 missPosCopia = BarrelPosMiss.position ;
 				Rigidbody missile;
 				
-				missile = Instantiate(rocketPrefab, missRotCopia , BarrelRotazMiss.rotation) as Rigidbody;
+				missile = Instantiate(rocketPrefab, missPosCopia , BarrelRotazMiss.rotation) as Rigidbody;
 				missile.AddForce(BarrelPosMiss.forward * 2000);
 				countdown = 0.1f;                  
 			}
@@ -171,14 +171,14 @@ public class controlloEsterno : MonoBehaviour {
 	
 	void GestioneMovimento (){
 		
-		float HorguardaSuGiu = Input.GetAxis("GuardaDestSinist");
+		float GuardaDestSinist = Input.GetAxis("GuardaDestSinist");
 		float speed = Input.GetAxis("Vertical");
 		float turn = Input.GetAxis("Horizontal");
 		
 		
 		//processo il movimento attraverso i 2 parametri del blend
 		anim.SetFloat("Speed", speed);
-		anim.SetFloat(  "Direction",HorguardaSuGiu );
+		anim.SetFloat(  "Direction",GuardaDestSinist );
 		
 		anim.speed = animSpeed;  //controllo sulla velocità
 		
@@ -225,7 +225,7 @@ public class controlloEsterno : MonoBehaviour {
 	void GestMov1Pers(){
 		
 		float GuardaSuGiu = Input.GetAxis("GuardaSuGiu");
-		float HorguardaSuGiu = Input.GetAxis("GuardaDestSinist");
+		float GuardaDestSinist = Input.GetAxis("GuardaDestSinist");
 		
 		
 		
@@ -236,8 +236,8 @@ public class controlloEsterno : MonoBehaviour {
 			transform.Translate( Vector3.forward * (speed *10) * Time.deltaTime );
 		if(turn>0.1f || turn < -0.1f)
 			transform.Translate(Vector3.right * (turn*10) * Time.deltaTime);
-		if(HorguardaSuGiu>0.1f || HorguardaSuGiu < -0.1f)
-			transform.Rotate(Vector3.up, HorguardaSuGiu *80* Time.deltaTime);
+		if(GuardaDestSinist>0.1f || GuardaDestSinist < -0.1f)
+			transform.Rotate(Vector3.up, GuardaDestSinist *80* Time.deltaTime);
 		
 		// testa su giu
 		
